@@ -2,6 +2,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Xml.Linq;
 using Foundation;
 
@@ -32,7 +33,7 @@ namespace UIKit
             var type = AppDomain.CurrentDomain.GetAssemblies()
                 .Where(assembly => assembly.GetReferencedAssemblies().Any(name => name.Name == registrar))
                 .SelectMany(assembly => assembly.GetTypes())
-                .First(candidate => candidate.GetCustomAttributes(typeof(RegisterAttribute), false).Cast<RegisterAttribute>().Any(register => register.Name == registeredName));
+                .First(candidate => candidate.GetCustomAttribute<RegisterAttribute>(false)?.Name == registeredName);
             return Activator.CreateInstance(type);
         }
     }
