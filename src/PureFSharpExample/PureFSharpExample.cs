@@ -26,7 +26,7 @@ namespace PureFSharpExample
             global::Microsoft.FSharp.Control.FSharpAsyncBuilder builder = global::Microsoft.FSharp.Core.ExtraTopLevelOperators.DefaultAsyncBuilder;
             var tryToGetLocation = builder.Delay<Unit>(new global::App.Geolocation.GeolocationFlow.GeolocationWorkflow(builder));
             var computation = tryToGetLocation;
-            FSharpAsync.RunSynchronously<Unit>(computation, null, null);
+            FSharpAsync.StartImmediate(computation, null);
         }
     }
 

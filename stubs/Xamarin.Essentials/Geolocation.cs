@@ -1,8 +1,10 @@
 // Stand-in for Xamarin.Essentials' Geolocation: the device's position is the setting DEVICE_LOCATION,
-// "latitude,longitude" with decimal points, as a simulator's custom location is.
+// "latitude,longitude" with decimal points, as a simulator's custom location is. As iOS's location manager does, it reads
+// the position on the main thread.
 using System;
 using System.Globalization;
 using System.Threading.Tasks;
+using Foundation;
 
 namespace Xamarin.Essentials
 {
@@ -35,7 +37,7 @@ namespace Xamarin.Essentials
     {
         public static Task<Location> GetLocationAsync(GeolocationRequest request)
         {
-            return Task.Run(() =>
+            var reading = new Task<Location>(() =>
             {
                 var setting = Environment.GetEnvironmentVariable("DEVICE_LOCATION");
                 if (string.IsNullOrEmpty(setting))
@@ -49,6 +51,8 @@ namespace Xamarin.Essentials
                 }
                 return new Location(Parse(parts[0]), Parse(parts[1]));
             });
+            NSRunLoop.Main.BeginInvokeOnMainThread(reading.RunSynchronously);
+            return reading;
         }
 
         static double Parse(string number)

@@ -1,4 +1,4 @@
-// Stand-in for iOS's UIKit: it launches the app as iOS does, with no screen and no event loop.
+// Stand-in for iOS's UIKit: it launches the app as iOS does, with no screen.
 using System;
 using System.IO;
 using System.Linq;
@@ -11,7 +11,7 @@ namespace UIKit
     public class UIApplication
     {
         // Creates the delegate, reads the storyboard that Info.plist names, creates its initial view controller
-        // and shows it in a new window. It returns once the screen has appeared.
+        // and shows it in a new window. Then it runs the main run loop, and, as on iOS, never returns.
         public static void Main(string[] args, string principalClassName, string delegateClassName)
         {
             var appDelegate = (UIApplicationDelegate)Create(delegateClassName);
@@ -25,6 +25,7 @@ namespace UIKit
             appDelegate.Window = window;
             window.RootViewController = (UIViewController)Create((string)initial.Attribute("customClass"));
             window.MakeKeyAndVisible();
+            NSRunLoop.Main.Run();
         }
 
         static object Create(string registeredName)

@@ -2,35 +2,30 @@ namespace PureFSharpExample.Tests
 {
     public class LocationTests
     {
+        // Starts the app as its own process, as iOS does, and returns its first line; the app runs on until it is stopped.
         static string Launch(string deviceLocation)
         {
-            global::System.Environment.SetEnvironmentVariable("DEVICE_LOCATION", deviceLocation);
-            var console = global::System.Console.Out;
-            var output = new global::System.IO.StringWriter();
-            global::System.Console.SetOut(output);
-            try
+            var start = new global::System.Diagnostics.ProcessStartInfo("dotnet", typeof(global::PureFSharpExample.AppDelegate).Assembly.Location) { RedirectStandardOutput = true };
+            start.Environment["DEVICE_LOCATION"] = deviceLocation;
+            using (var app = global::System.Diagnostics.Process.Start(start))
             {
-                typeof(global::PureFSharpExample.AppDelegate).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] });
+                var line = app.StandardOutput.ReadLineAsync();
+                var printed = line.Wait(global::System.TimeSpan.FromSeconds(10));
+                app.Kill();
+                return printed ? line.Result : "nothing printed";
             }
-            finally
-            {
-                global::System.Console.SetOut(console);
-            }
-            return output.ToString();
         }
 
         [global::Xunit.Fact]
         public void PrintsTheDevicesLocation()
         {
-            global::Xunit.Assert.Equal("Location : Lat = 47.645100 Long = -122.130400" + global::System.Environment.NewLine, Launch("47.6451,-122.1304"));
+            global::Xunit.Assert.Equal("Location : Lat = 47.645100 Long = -122.130400", Launch("47.6451,-122.1304"));
         }
 
         [global::Xunit.Fact]
         public void PrintsTheExceptionWhenTheDeviceHasNoLocation()
         {
-            var output = Launch(null);
-            global::Xunit.Assert.StartsWith("Exception : ", output);
-            global::Xunit.Assert.Single(output.Split(global::System.Environment.NewLine, global::System.StringSplitOptions.RemoveEmptyEntries));
+            global::Xunit.Assert.StartsWith("Exception : ", Launch(""));
         }
     }
 }
