@@ -2,7 +2,7 @@ namespace PureFSharpExample.Tests
 {
     public class LocationTests
     {
-        // Starts the app as its own process, as iOS does, and returns its first line; the app runs on until it is stopped.
+        // Starts the app as its own process, as iOS does, and, once it has printed a line, stops it and returns all that it printed.
         static string Launch(string deviceLocation)
         {
             var start = new global::System.Diagnostics.ProcessStartInfo("dotnet", typeof(global::PureFSharpExample.AppDelegate).Assembly.Location) { RedirectStandardOutput = true };
@@ -12,20 +12,23 @@ namespace PureFSharpExample.Tests
                 var line = app.StandardOutput.ReadLineAsync();
                 var printed = line.Wait(global::System.TimeSpan.FromSeconds(10));
                 app.Kill();
-                return printed ? line.Result : "nothing printed";
+                app.WaitForExit();
+                return printed ? line.Result + global::System.Environment.NewLine + app.StandardOutput.ReadToEnd() : "nothing printed";
             }
         }
 
         [global::Xunit.Fact]
         public void PrintsTheDevicesLocation()
         {
-            global::Xunit.Assert.Equal("Location : Lat = 47.645100 Long = -122.130400", Launch("47.6451,-122.1304"));
+            global::Xunit.Assert.Equal("Location : Lat = 47.645100 Long = -122.130400" + global::System.Environment.NewLine, Launch("47.6451,-122.1304"));
         }
 
         [global::Xunit.Fact]
         public void PrintsTheExceptionWhenTheDeviceHasNoLocation()
         {
-            global::Xunit.Assert.StartsWith("Exception : ", Launch(""));
+            var output = Launch("");
+            global::Xunit.Assert.StartsWith("Exception : ", output);
+            global::Xunit.Assert.Single(output.Split(global::System.Environment.NewLine, global::System.StringSplitOptions.RemoveEmptyEntries));
         }
     }
 }
