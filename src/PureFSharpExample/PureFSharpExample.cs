@@ -25,8 +25,7 @@ namespace PureFSharpExample
             base.ViewDidAppear(animated);
             global::Microsoft.FSharp.Control.FSharpAsyncBuilder builder = global::Microsoft.FSharp.Core.ExtraTopLevelOperators.DefaultAsyncBuilder;
             var tryToGetLocation = builder.Delay<Unit>(new global::App.Geolocation.GeolocationFlow.GeolocationWorkflow(builder));
-            var computation = tryToGetLocation;
-            FSharpAsync.StartImmediate(computation, null);
+            FSharpAsync.StartImmediate(tryToGetLocation, null);
         }
     }
 
