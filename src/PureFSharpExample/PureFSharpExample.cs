@@ -93,9 +93,8 @@ namespace App.Geolocation
             {
                 this.Builder = builder;
             }
-            public override global::Microsoft.FSharp.Control.FSharpAsync<global::Microsoft.FSharp.Core.Unit> Invoke(global::Xamarin.Essentials.Location _arg1)
+            public override global::Microsoft.FSharp.Control.FSharpAsync<global::Microsoft.FSharp.Core.Unit> Invoke(global::Xamarin.Essentials.Location location)
             {
-                global::Xamarin.Essentials.Location location = _arg1;
                 global::Microsoft.FSharp.Core.FSharpFunc<double, global::Microsoft.FSharp.Core.FSharpFunc<double, global::Microsoft.FSharp.Core.Unit>> printer = global::Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatLine<global::Microsoft.FSharp.Core.FSharpFunc<double, global::Microsoft.FSharp.Core.FSharpFunc<double, global::Microsoft.FSharp.Core.Unit>>>(new global::Microsoft.FSharp.Core.PrintfFormat<global::Microsoft.FSharp.Core.FSharpFunc<double, global::Microsoft.FSharp.Core.FSharpFunc<double, global::Microsoft.FSharp.Core.Unit>>, global::System.IO.TextWriter, global::Microsoft.FSharp.Core.Unit, global::Microsoft.FSharp.Core.Unit, global::System.Tuple<double, double>>("Location : Lat = %f Long = %f"));
                 global::Microsoft.FSharp.Core.FSharpFunc<double, double>.InvokeFast<global::Microsoft.FSharp.Core.Unit>(new global::App.Geolocation.GeolocationFlow.LatitudeCurryFunc(printer), location.Latitude, location.Longitude);
                 return this.Builder.Zero();
@@ -128,10 +127,9 @@ namespace App.Geolocation
             {
                 this.Builder = builder;
             }
-            public override global::Microsoft.FSharp.Control.FSharpAsync<global::Microsoft.FSharp.Core.Unit> Invoke(global::System.Exception _arg2)
+            public override global::Microsoft.FSharp.Control.FSharpAsync<global::Microsoft.FSharp.Core.Unit> Invoke(global::System.Exception exception)
             {
-                global::System.Exception arg2 = _arg2;
-                global::Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatLine<global::Microsoft.FSharp.Core.FSharpFunc<string, global::Microsoft.FSharp.Core.Unit>>(new global::Microsoft.FSharp.Core.PrintfFormat<global::Microsoft.FSharp.Core.FSharpFunc<string, global::Microsoft.FSharp.Core.Unit>, global::System.IO.TextWriter, global::Microsoft.FSharp.Core.Unit, global::Microsoft.FSharp.Core.Unit, string>("Exception : %s")).Invoke(arg2.Message);
+                global::Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatLine<global::Microsoft.FSharp.Core.FSharpFunc<string, global::Microsoft.FSharp.Core.Unit>>(new global::Microsoft.FSharp.Core.PrintfFormat<global::Microsoft.FSharp.Core.FSharpFunc<string, global::Microsoft.FSharp.Core.Unit>, global::System.IO.TextWriter, global::Microsoft.FSharp.Core.Unit, global::Microsoft.FSharp.Core.Unit, string>("Exception : %s")).Invoke(exception.Message);
                 return this.Builder.Zero();
             }
         }
