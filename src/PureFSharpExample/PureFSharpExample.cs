@@ -62,9 +62,9 @@ namespace App.Geolocation
             {
                 this.Function = function;
             }
-            public override global::Microsoft.FSharp.Core.Unit Invoke(double arg20)
+            public override global::Microsoft.FSharp.Core.Unit Invoke(double longitude)
             {
-                return this.Function.Invoke(arg20);
+                return this.Function.Invoke(longitude);
             }
         }
         [global::System.Serializable]
@@ -77,9 +77,9 @@ namespace App.Geolocation
             {
                 this.CurriedFunction = curriedFunction;
             }
-            public override global::Microsoft.FSharp.Core.FSharpFunc<double, global::Microsoft.FSharp.Core.Unit> Invoke(double arg10)
+            public override global::Microsoft.FSharp.Core.FSharpFunc<double, global::Microsoft.FSharp.Core.Unit> Invoke(double latitude)
             {
-                global::Microsoft.FSharp.Core.FSharpFunc<double, global::Microsoft.FSharp.Core.Unit> partial = this.CurriedFunction.Invoke(arg10);
+                global::Microsoft.FSharp.Core.FSharpFunc<double, global::Microsoft.FSharp.Core.Unit> partial = this.CurriedFunction.Invoke(latitude);
                 return new global::App.Geolocation.GeolocationFlow.DoubleToUnitFunc(partial);
             }
         }
