@@ -1,13 +1,5 @@
-using System;
-using System.Diagnostics;
-using System.IO;
-
-using Foundation;
-using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Control;
 using Microsoft.FSharp.Core;
-using UIKit;
-using Xamarin.Essentials;
 
 namespace PureFSharpExample
 {
